@@ -18,6 +18,7 @@ namespace KmgRecorder
                     g.CopyFromScreen(x, y, 0, 0, bmp.Size);
                 }
 
+                // Written through a FileStream, so the path is resolved as DeleteTempFiles resolves it.
                 using (FileStream fs = new FileStream(file, FileMode.Create, FileAccess.Write))
                 {
                     bmp.Save(fs, ImageFormat.Bmp);

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using KmgRecorder;
 using Xunit;
 
 namespace KmgRecorder.Tests
@@ -30,14 +29,13 @@ namespace KmgRecorder.Tests
         }
 
         // Creates and shows the form as Program does; with runTimer false its ticks are left to the test.
-        private frmSelect Open(bool runTimer = false)
+        private void Open(bool runTimer = false)
         {
             form = new frmSelect();
             form.SavePath = dir + Path.DirectorySeparatorChar;
             ((System.Windows.Forms.Timer)Member("timer1")).Enabled = runTimer;
             form.Show();
             Application.DoEvents();
-            return form;
         }
 
         private object Member(string name)
